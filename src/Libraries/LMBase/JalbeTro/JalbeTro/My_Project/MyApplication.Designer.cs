@@ -1,0 +1,8 @@
+namespace JalbeTro.My
+{
+    using Microsoft.VisualBasic.ApplicationServices;
+
+    internal partial class MyApplication : ApplicationBase
+    {
+    }
+}

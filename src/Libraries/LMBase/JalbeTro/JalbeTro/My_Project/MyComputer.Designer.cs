@@ -1,0 +1,6 @@
+namespace JalbeTro.My
+{
+    internal partial class MyComputer : global::Microsoft.VisualBasic.Devices.Computer
+    {
+    }
+}
