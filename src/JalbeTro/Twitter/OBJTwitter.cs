@@ -11,6 +11,7 @@ using System.Resources;
 using System.Net;
 using Newtonsoft.Json;
 using LMWebCreatorCommon;
+using Context = LMWebCreatorCommon.Context;
 using KernFileIO;
 using LMWebCreatorKernelRes11;
 
@@ -245,7 +246,7 @@ namespace JalbeTro
             // if not... add it
             if (!CLMManageObject.m_tabelems.ContainsKey(m_objectwrp.dllname))
             {                
-                te = new TabTwitter((CLMManageObject)(this), m_objectwrp);
+                te = new TabTwitter(this, m_objectwrp);
                 te.BackColor = Color.FromKnownColor(KnownColor.Control);	//added
                 te.ForeColor = Color.FromKnownColor(KnownColor.WindowText);	//added
                 te.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -255,7 +256,7 @@ namespace JalbeTro
             else // otherwise... reset
             {
                 te = (TabTwitter)m_tabelems[m_objectwrp.dllname];
-                te.Reset((CLMManageObject)(this), m_objectwrp);
+                te.Reset(this, m_objectwrp);
             }
             tab.Controls.Add(te);           
         }

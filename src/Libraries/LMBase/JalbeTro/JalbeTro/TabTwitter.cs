@@ -136,7 +136,7 @@ namespace JalbeTro
             bool blLoggedInTwitter = false;
 
             var body = document.DocumentNode.GetElementsByTagName("body").First();
-            if(body.GetAttributes("classname").First().ToString().IndexOf("logged-in") >= 0)
+            if(body.GetAttributeValue("class", "").IndexOf("logged-in") >= 0)
             {
                 blLoggedInTwitter = true;
             }
@@ -154,10 +154,10 @@ namespace JalbeTro
                     _obj.m_widgetsItems.Clear();
                     foreach (var li in lis)
                     {
-                        if (li.GetAttributes("classname").First().ToString() == "widgets-list-item")
+                        if (li.GetAttributeValue("class", "") == "widgets-list-item")
                         {
                             string name = li.GetElementsByTagName("h3").First().InnerHtml.ToString().Split('@')[1].Split(')')[0];
-                            string id = li.GetElementsByTagName("form").First().GetAttributes("action").First().ToString().Split('/').Last().ToString();
+                            string id = li.GetElementsByTagName("form").First().GetAttributeValue("action", "").Split('/').Last().ToString();
                             _obj.m_widgetsItems[id] = name;
                         }
                     }
