@@ -39,7 +39,13 @@ namespace LMWebCreatorKernelRes11
                 {
                     html = "<html><body>" + WebUtility.HtmlEncode(ex.Message) + "</body></html>";
                 }
-                BeginInvoke((Action)(() => OnDocumentCompleted(html)));
+                try
+                {
+                    BeginInvoke((Action)(() => OnDocumentCompleted(html)));
+                }
+                catch (InvalidOperationException) // the window was disposed while loading: the page is dropped
+                {
+                }
             });
         }
 

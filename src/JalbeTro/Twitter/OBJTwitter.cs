@@ -140,7 +140,8 @@ namespace JalbeTro
         /// </summary>        
         public override void Draw(Graphics graf, int xi, int yi, int wi, int hi)
         {            
-            graf.FillRectangle(new SolidBrush(Color.FromArgb(255, 200, 200, 200)), xi, yi, wi, hi);
+            using (SolidBrush brush = new SolidBrush(Color.FromArgb(255, 200, 200, 200)))
+                graf.FillRectangle(brush, xi, yi, wi, hi);
             graf.DrawRectangle(Pens.Black, xi, yi, wi - 1, hi - 1);
             int posx = System.Convert.ToInt32(((double)(m_objectwrp.w - m_bmpDraw.Width) / 2.0) + 0.5);
             int posy = System.Convert.ToInt32(((double)(m_objectwrp.h - m_bmpDraw.Height) / 2.0) + 0.5);
@@ -279,6 +280,7 @@ namespace JalbeTro
             OBJTwitter twtr = obj as OBJTwitter;
             string json = LitJson.JsonMapper.ToJson(twtr.m_content);
             m_content = LitJson.JsonMapper.ToObject(json);          
+            m_widgetsItems = new Dictionary<string, string>(twtr.m_widgetsItems);
         }
         /// <summary>
         /// Returns default width and height

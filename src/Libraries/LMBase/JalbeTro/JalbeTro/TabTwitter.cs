@@ -91,6 +91,7 @@ namespace JalbeTro
 
         void getTwitterWidgets(bool displayBrowser = false, bool reloadTwitterWidgetsIfAvailableOnly = false)
         {
+            _formWebServicesBrowser?.Dispose();
             _formWebServicesBrowser = new FormWebServicesBrowser(this.getTwitterLoginLink());
             if (displayBrowser)
             {
@@ -156,7 +157,7 @@ namespace JalbeTro
                     {
                         if (li.GetAttributeValue("class", "") == "widgets-list-item")
                         {
-                            string name = li.GetElementsByTagName("h3").First().InnerHtml.ToString().Split('@')[1].Split(')')[0];
+                            string name = li.GetElementsByTagName("h3").First().InnerHtml.ToString().Split('@').Last().Split(')')[0];
                             string id = li.GetElementsByTagName("form").First().GetAttributeValue("action", "").Split('/').Last().ToString();
                             _obj.m_widgetsItems[id] = name;
                         }
@@ -179,6 +180,8 @@ namespace JalbeTro
                 }
             }
 
+            bool initDone = _blnInitDone;
+            _blnInitDone = false;                                   // binding selects the first item: no undo step for it
             cbxWidgets.DataSource = _obj.m_widgetsItems.ToList();
             cbxWidgets.DisplayMember = "Value";
             cbxWidgets.ValueMember = "Value";
@@ -188,6 +191,8 @@ namespace JalbeTro
             {
                 cbxWidgets.SelectedItem = defaultSelected;
             }
+            _blnInitDone = initDone;
+            this.cbxWidgets_SelectedIndexChanged(cbxWidgets, EventArgs.Empty);  // stores the shown widget when it isn't the stored one
         }
 
         string getTwitterLoginLink()
@@ -198,6 +203,7 @@ namespace JalbeTro
 
         void btnManage_Click(object sender, EventArgs e)
         {
+            _formWebServicesBrowser?.Dispose();
             _formWebServicesBrowser = new FormWebServicesBrowser(this.getTwitterLoginLink());
             _formWebServicesBrowser.FormClosed += this.FormWebServicesBrowser_FormClosed;
             _formWebServicesBrowser.ShowDialog();
