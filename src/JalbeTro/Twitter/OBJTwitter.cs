@@ -130,7 +130,7 @@ namespace JalbeTro
         {            
             m_content["m_widgetsItems"] = JsonConvert.SerializeObject(this.m_widgetsItems); 
             // ----
-            string chaine = (string)LitJson.JsonMapper.ToJson(this.m_content);
+            string chaine = LitJson.JsonMapper.ToJson(this.m_content);
             fio.WriteString(chaine);
             return true;
         }
@@ -143,8 +143,8 @@ namespace JalbeTro
             using (SolidBrush brush = new SolidBrush(Color.FromArgb(255, 200, 200, 200)))
                 graf.FillRectangle(brush, xi, yi, wi, hi);
             graf.DrawRectangle(Pens.Black, xi, yi, wi - 1, hi - 1);
-            int posx = System.Convert.ToInt32(((double)(m_objectwrp.w - m_bmpDraw.Width) / 2.0) + 0.5);
-            int posy = System.Convert.ToInt32(((double)(m_objectwrp.h - m_bmpDraw.Height) / 2.0) + 0.5);
+            int posx = System.Convert.ToInt32(((m_objectwrp.w - m_bmpDraw.Width) / 2.0) + 0.5);
+            int posy = System.Convert.ToInt32(((m_objectwrp.h - m_bmpDraw.Height) / 2.0) + 0.5);
             graf.DrawImage(this.m_bmpDraw, xi + posx, yi + posy);
         }
 

@@ -157,8 +157,8 @@ namespace JalbeTro
                     {
                         if (li.GetAttributeValue("class", "") == "widgets-list-item")
                         {
-                            string name = li.GetElementsByTagName("h3").First().InnerHtml.ToString().Split('@').Last().Split(')')[0];
-                            string id = li.GetElementsByTagName("form").First().GetAttributeValue("action", "").Split('/').Last().ToString();
+                            string name = li.GetElementsByTagName("h3").First().InnerHtml.Split('@').Last().Split(')')[0];
+                            string id = li.GetElementsByTagName("form").First().GetAttributeValue("action", "").Split('/').Last();
                             _obj.m_widgetsItems[id] = name;
                         }
                     }
