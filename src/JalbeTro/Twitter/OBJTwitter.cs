@@ -97,8 +97,7 @@ namespace JalbeTro
         {
             get
             {
-                CLMObject objet = m_privateobjectwrp as CLMObject;                
-                return objet;
+                return m_privateobjectwrp as CLMObject;
             }
         }
         // ******************************
@@ -122,8 +121,7 @@ namespace JalbeTro
         }
         public override string SetPageMarkerTag()
         {
-            string str = "Twitter {";
-            return str;
+            return "Twitter {";
         }
 
         public override bool Save(KernFileIO.KernFileIO fio)
@@ -161,8 +159,7 @@ namespace JalbeTro
 
         public string BuildCSSString(string strCSSObj)
         {
-            string str = strCSSObj;
-            return str;
+            return strCSSObj;
         }
         /// <summary>
         /// Defines CSS & DHTML values
@@ -200,8 +197,7 @@ namespace JalbeTro
         {
             string language = "";
             m_kernel.GetAppliactionLanguage(out language);
-            string strQuery = "lang=" + language;
-            return strQuery;
+            return "lang=" + language;
         }
         // ---
         public override bool ExportHTMLLayoutObjectPre(KernFileIO.KernFileIO fio, string strFrameStart, string strFrameEnd, string alt, string userid, ref int tab)
@@ -223,8 +219,7 @@ namespace JalbeTro
         //func for saving and loading tabs and form fields
         public override string GetPresetName()
         {
-            string pre = this.m_ResMan.GetString("RES_ABRVNAME");
-            return pre;
+            return this.m_ResMan.GetString("RES_ABRVNAME");
         }
 
         /// <summary>

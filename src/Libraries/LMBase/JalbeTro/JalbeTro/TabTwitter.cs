@@ -197,8 +197,7 @@ namespace JalbeTro
 
         string getTwitterLoginLink()
         {
-            string link = "https://twitter.com/login?redirect_after_login=%2Fsettings%2Fwidgets%3Flang%3D" + _obj.GetAppliactionLanguage() + "&" + _obj.GetTwitterQueryAppliactionLanguage();
-            return link;
+            return "https://twitter.com/login?redirect_after_login=%2Fsettings%2Fwidgets%3Flang%3D" + _obj.GetAppliactionLanguage() + "&" + _obj.GetTwitterQueryAppliactionLanguage();
         }
 
         void btnManage_Click(object sender, EventArgs e)

@@ -11,10 +11,8 @@ namespace JalbeTro
 
         public TwitterPropertyClass(CLMObject objet, CLMManageObject manobjet)
         {
-            m_obj = null;
             object objetBase = objet;
             SetObjectBase(ref objetBase);
-            objet = (CLMObject)objetBase;
             m_obj = (OBJTwitter)manobjet;
         }
 
