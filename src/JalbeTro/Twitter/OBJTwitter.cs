@@ -243,8 +243,8 @@ namespace JalbeTro
             if (!CLMManageObject.m_tabelems.ContainsKey(m_objectwrp.dllname))
             {                
                 te = new TabTwitter(this, m_objectwrp);
-                te.BackColor = Color.FromKnownColor(KnownColor.Control);	//added
-                te.ForeColor = Color.FromKnownColor(KnownColor.WindowText);	//added
+                te.BackColor = Color.FromKnownColor(KnownColor.Control);
+                te.ForeColor = Color.FromKnownColor(KnownColor.WindowText);
                 te.Dock = System.Windows.Forms.DockStyle.Fill;
                 te.Init();
                 m_tabelems.Add(m_objectwrp.dllname, te);

@@ -32,12 +32,12 @@ namespace JalbeTro
             object pkernel;
             _objwrp.GetKernel(out pkernel);
             m_kernel = (CLMKernel)pkernel;
-            string m;
-            m_kernel.GetAppliactionLanguage(out m);
-            var tmpm = m.Split('-');
+            string language;
+            m_kernel.GetAppliactionLanguage(out language);
+            var languageParts = language.Split('-');
 
-            lang = tmpm[0];
-            slang = tmpm[1];
+            lang = languageParts[0];
+            slang = languageParts[1];
 
             InitializeComponent();
 
